@@ -1,0 +1,42 @@
+using System;
+[Serializable]
+public partial class RotateObjectAround : UnityEngine.MonoBehaviour
+{
+	public RotateObjectAround()
+	{
+		this.SensitivityX = 2;
+	}
+
+	public virtual void Update()
+	{
+		if (UnityEngine.Input.GetMouseButtonDown(0))
+		{
+			this.ButtonDown = true;
+		}
+		else if (UnityEngine.Input.GetMouseButtonUp(0))
+		{
+			this.ButtonDown = false;
+		}
+		if (this.ButtonDown)
+		{
+			// Drag uses the per-frame mouse delta times sensitivity, not scaled by frame time.
+			float a = UnityEngine.Input.GetAxis("Mouse X") * this.SensitivityX;
+			this.transform.Rotate(0, -a, 0);
+		}
+		if (!this.ButtonDown)
+		{
+			// Idle spin of 15 degrees per second, independent of frame rate.
+			this.transform.Rotate(0, -15 * UnityEngine.Time.deltaTime, 0);
+		}
+	}
+
+	public virtual void RotateSlider(float RotateSpeed)
+	{
+		this.SensitivityX = RotateSpeed;
+	}
+
+	public virtual void Main()
+	{
+	}
+
+}
