@@ -2,6 +2,27 @@ using System;
 [Serializable]
 public partial class CarColorChange : UnityEngine.MonoBehaviour
 {
+	public UnityEngine.GameObject Car;
+
+	public UnityEngine.GameObject TireFL;
+	public UnityEngine.GameObject TireFR;
+	public UnityEngine.GameObject TireRL;
+	public UnityEngine.GameObject TireRR;
+
+	public UnityEngine.Texture2D StandardBlack;
+	public UnityEngine.Texture2D StandardBlue;
+	public UnityEngine.Texture2D StandardGray;
+	public UnityEngine.Texture2D StandardGreen;
+	public UnityEngine.Texture2D StandardLightBlue;
+	public UnityEngine.Texture2D StandardOrange;
+	public UnityEngine.Texture2D StandardPink;
+	public UnityEngine.Texture2D StandardPurple;
+	public UnityEngine.Texture2D StandardRed;
+	public UnityEngine.Texture2D StandardWhite;
+	public UnityEngine.Texture2D StandardYellow;
+	public UnityEngine.Texture2D TireSilver;
+	public UnityEngine.Texture2D TireBlack;
+
 	public CarColorChange()
 	{
 	}

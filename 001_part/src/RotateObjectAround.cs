@@ -2,6 +2,10 @@ using System;
 [Serializable]
 public partial class RotateObjectAround : UnityEngine.MonoBehaviour
 {
+	public float SensitivityX;
+
+	public bool ButtonDown;
+
 	public RotateObjectAround()
 	{
 		this.SensitivityX = 2;
