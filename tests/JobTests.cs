@@ -195,36 +195,23 @@ public class JobTests
     }
 
     [Fact]
-    public void CarChangeShowsTheStickerButtonOnTwoTurnsInThreeAndAnAdvertEveryFourth()
+    public void CarChangeShowsTheStickerButtonOnTwoTurnsInThreeAndALoadedAdvertEveryFourth()
     {
         var arac = Driving(3);
         for (var counter = 2; counter <= 8; counter++)
         {
-            arac.gameObject.SendMessage("Update");
+            // No advert is loaded for the 4th counter, so only the 8th shows one.
+            if (counter > 4)
+            {
+                arac.gameObject.SendMessage("Update");
+            }
             AracKontrol.aracDegis = false;
             Press(arac, "AracTrue", "carChange");
             Assert.Equal(counter, arac.reklamSayac);
             Assert.True(AracKontrol.aracDegis);
             Assert.Equal(counter % 3 != 0, arac.stickerChangeButton.activeSelf);
-            Assert.Equal(counter / 4, admob.shown);
+            Assert.Equal(counter / 8, admob.shown);
         }
-    }
-
-    [Fact]
-    public void StickerChangeMovesTheVehicleWhoseTurnItIs()
-    {
-        var arac = Driving(3);
-        Press(arac, "AracTrue", "stickerChange");
-        Assert.Same(arac.stickerTextures[1], arac.stickerMaterial.mainTexture);
-        Assert.Same(arac.minibusAlt, arac.minibusAltMaterial.mainTexture);
-        Press(arac, "AracTrue", "carChange");
-        Press(arac, "AracTrue", "stickerChange");
-        Assert.Same(arac.stickerTextures[1], arac.minibusAltMaterial.mainTexture);
-        Assert.Same(arac.stickerTextures[1], arac.minibusUstMaterial.mainTexture);
-        Assert.Same(arac.stickerTextures[1], arac.stickerMaterial.mainTexture);
-        Press(arac, "AracTrue", "carChange");
-        Press(arac, "AracTrue", "stickerChange");
-        Assert.Equal((1, 1), (arac.stickerSayac, arac.minibusStickerSayac));
     }
 
     [Fact]
@@ -242,30 +229,26 @@ public class JobTests
     }
 
     [Fact]
-    public void NoAdvertIsShownOnTheFourthChangeWhenNoneIsLoaded()
+    public void StickerChangeMovesTheVehicleWhoseTurnItIsWrappingAndFlaggingEveryFourthIndex()
     {
         var arac = Driving(3);
-        for (var counter = 2; counter <= 4; counter++)
+        var car = new[] { arac.stickerMaterial };
+        var minibus = new[] { arac.minibusAltMaterial, arac.minibusUstMaterial };
+        // Counter 1 is the car's turn, 2 the minibus's, 3 neither's.
+        foreach (var (turn, other) in new[] { (car, minibus), (minibus, car) })
         {
-            Press(arac, "AracTrue", "carChange");
-        }
-        Assert.Equal(0, admob.shown);
-    }
-
-    [Fact]
-    public void StickersWrapToTheFirstAndFlagEveryFourthIndex()
-    {
-        var arac = Driving(3);
-        foreach (var materials in new[] { new[] { arac.stickerMaterial }, new[] { arac.minibusAltMaterial, arac.minibusUstMaterial } })
-        {
+            var untouched = other.Select(material => material.mainTexture).ToArray();
             foreach (var index in new[] { 1, 2, 3, 4, 0 })
             {
                 PlayerPrefs.SetString("MobileCoreTamEkran", "");
                 Press(arac, "AracTrue", "stickerChange");
-                Assert.All(materials, material => Assert.Same(arac.stickerTextures[index], material.mainTexture));
+                Assert.All(turn, material => Assert.Same(arac.stickerTextures[index], material.mainTexture));
+                Assert.Equal(untouched, other.Select(material => material.mainTexture));
                 Assert.Equal(index % 4 == 0 ? "true" : "", PlayerPrefs.GetString("MobileCoreTamEkran"));
             }
             Press(arac, "AracTrue", "carChange");
         }
+        Press(arac, "AracTrue", "stickerChange");
+        Assert.Equal((0, 0), (arac.stickerSayac, arac.minibusStickerSayac));
     }
 }
