@@ -1,6 +1,6 @@
 using System;
 [Serializable]
-public partial class CarColorChange : UnityEngine.MonoBehaviour
+public class CarColorChange : UnityEngine.MonoBehaviour
 {
 	public UnityEngine.GameObject Car;
 
