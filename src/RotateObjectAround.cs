@@ -1,6 +1,6 @@
 using System;
 [Serializable]
-public partial class RotateObjectAround : UnityEngine.MonoBehaviour
+public class RotateObjectAround : UnityEngine.MonoBehaviour
 {
 	public float SensitivityX;
 
@@ -24,8 +24,7 @@ public partial class RotateObjectAround : UnityEngine.MonoBehaviour
 		if (this.ButtonDown)
 		{
 			// Drag uses the per-frame mouse delta times sensitivity, not scaled by frame time.
-			float a = UnityEngine.Input.GetAxis("Mouse X") * this.SensitivityX;
-			this.transform.Rotate(0, -a, 0);
+			this.transform.Rotate(0, -UnityEngine.Input.GetAxis("Mouse X") * this.SensitivityX, 0);
 		}
 		if (!this.ButtonDown)
 		{
