@@ -6,12 +6,12 @@ using Xunit;
 // The engine's stand-in keeps static state, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ScriptTests
 {
     static readonly string[] Colours = { "Black", "Blue", "Gray", "Green", "LightBlue", "Orange", "Pink", "Purple", "Red", "White", "Yellow" };
     readonly AdmobVNTIS_Interstitial admob = Add<AdmobVNTIS_Interstitial>("admob");
 
-    public JobTests()
+    public ScriptTests()
     {
         admob.gameObject.tag = "admob";
     }
